@@ -77,6 +77,12 @@ namespace AddWPSServerAddin
 
         #region Wire events
 
+        void WireDocumentEvents()
+        {
+            ArcMap.Events.NewDocument += OnNewDocument;
+            ArcMap.Events.OpenDocument += OnOpenDocument;
+        }
+
         void OnNewDocument()
         {
             AddAddWPSServerCatalogItem();
