@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ArcMapHost;
@@ -37,7 +38,7 @@ static class Program
             Console.WriteLine("  {0} (small image {1}, large image {2})", child.Name, ((IGxObjectUI)child).SmallImage, ((IGxObjectUI)child).LargeImage);
     }
 
-    static System.Collections.Generic.IEnumerable<IGxObject> GisServers(ArcMapApplication arcMap)
+    static IEnumerable<IGxObject> GisServers(ArcMapApplication arcMap)
     {
         int found;
         IEnumGxObject children = ((IGxObjectContainer)((GxCatalog)arcMap.Catalog).GetObjectFromFullName("GIS Servers", out found)).Children;
