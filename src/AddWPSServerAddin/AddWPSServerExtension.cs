@@ -29,14 +29,11 @@ namespace AddWPSServerAddin
         private void AddAddWPSServerCatalogItem()
         {
             IGxApplication app = (IGxApplication)ArcMap.Application;
-            IGxCatalog catalog = app.Catalog;
-            GxCatalog cat = (GxCatalog)catalog;
+            GxCatalog cat = (GxCatalog)app.Catalog;
 
-            int pos;
-            // The out position is not used. The found object must be a container, or the cast
-            // below throws.
-            IGxObject t = (IGxObject) (cat.GetObjectFromFullName("GIS Servers", out pos));
-            IGxObjectContainer container = (IGxObjectContainer)t;
+            int numFound;
+            // The out count is not used. The found object must be a container, or the cast throws.
+            IGxObjectContainer container = (IGxObjectContainer)cat.GetObjectFromFullName("GIS Servers", out numFound);
 
             IEnumGxObject myChildren = container.Children;
             IGxObject myChild = myChildren.Next();
