@@ -69,11 +69,11 @@ namespace AddWPSServerExtension
         {
             try
             {
-                UID dockWindowID = new UIDClass();
-                dockWindowID.Value = "org_mivirel_client_arcmap_showdialogextension";
+                UID extensionID = new UIDClass();
+                extensionID.Value = "org_mivirel_client_arcmap_showdialogextension";
 
-                object extension = ArcMap.Application;
-                ArcMap.Application.FindExtensionByCLSID(dockWindowID).Startup(ref extension);
+                object application = ArcMap.Application;
+                ArcMap.Application.FindExtensionByCLSID(extensionID).Startup(ref application);
             }
             catch (Exception)
             {
